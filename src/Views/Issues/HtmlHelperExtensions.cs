@@ -1,5 +1,6 @@
 using System.Text;
 using System.Web.Mvc;
+using System.Web.Mvc.Html;
 using DORRERA.Web.Models;
 
 namespace DORRERA.Web.Views.Issues

@@ -1,0 +1,1 @@
+<%@ Application Inherits="DORRERA.Web.MvcApplication" Language="C#" %>
