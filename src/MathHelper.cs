@@ -3,11 +3,10 @@ using System;
 public static class MathHelper
 {
     /// <summary>
-    /// Adds one and floors, so a whole input also goes up by one. For example, 2 becomes 3, and 2.4
-    /// becomes 3.
+    /// Rounds up, so a whole input stays as it is. For example, 3 stays 3, and 2.4 becomes 3.
     /// </summary>
     public static int RoundUpToWholeNumber(object value)
     {
-        return Convert.ToInt32(Math.Floor(Convert.ToDecimal(value) + 1));
+        return Convert.ToInt32(Math.Ceiling(Convert.ToDecimal(value)));
     }
 }

@@ -56,9 +56,8 @@ namespace DORRERA.Web.Controllers
             // The query "pg" is one-based, and a missing value means the first page.
             model.PageIndex = pg.HasValue ? pg.Value - 1 : 0;
             model.PageSize = 5;
-            // The integer division happens before rounding. For example, 14 issues divided by 5
-            // gives 2, which becomes 3 pages.
-            model.NumberOfPages = MathHelper.RoundUpToWholeNumber(model.Issues.Count / model.PageSize);
+            // A part page counts as a whole one. For example, 14 or 15 issues give 3 pages.
+            model.NumberOfPages = MathHelper.RoundUpToWholeNumber((decimal)model.Issues.Count / model.PageSize);
             model.ActionName = "List";
             model.ControllerName = "Issues";
             return View("List", model);
