@@ -2,6 +2,7 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -52,7 +53,7 @@ namespace DORRERA.Web.Tests
         }
 
         [Fact]
-        public void ListShowsPagesOfFiveWithPagerChartAndGauges()
+        public async Task ListShowsPagesOfFiveWithPagerChartAndGauges()
         {
             var client = _app.NewSession();
 
@@ -65,7 +66,7 @@ namespace DORRERA.Web.Tests
             Assert.Single(images, url => url.EndsWith(".jpg"));
             foreach (var url in images)
             {
-                var bytes = client.GetByteArrayAsync(url).Result;
+                var bytes = await client.GetByteArrayAsync(url);
                 Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF }, bytes.Take(3));
             }
 
