@@ -150,7 +150,7 @@ public class FakeRepository<T>  where T:IFakeable
 
     /// <summary>
     /// Items are added only when addOnlyIfEmpty is true and the store is empty. In that case nextId
-    /// stays 0, so fake Ids run 0 to numberOfItems minus 1.
+    /// stays 1, as GetNextId gives for an empty store, so fake Ids run 1 to numberOfItems.
     /// </summary>
     public virtual FakeRepository<T> Add(int numberOfItems, bool addOnlyIfEmpty)
     {
@@ -165,7 +165,7 @@ public class FakeRepository<T>  where T:IFakeable
             {
                 int amountToAdd = numberOfItems - count;
 
-                int nextId = 0;
+                int nextId = 1;
 
                 if (count > 0)
                 {

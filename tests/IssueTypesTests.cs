@@ -70,6 +70,10 @@ namespace DORRERA.Web.Tests
 
             Assert.Equal(new[] { 6, 5, 4, 3, 2, 1 }, types.GetAll().Select(t => t.Id));
             Assert.Equal("Replaced", types.GetById(1).Title);
+
+            var fakes = new FakeRepository<IssueType>().Add(2);
+            fakes.Persist(new IssueType { Id = fakes.GetAll().Last().Id, Title = "Edited" });
+            Assert.Equal(new[] { "Title 2", "Edited" }, fakes.GetAll().Select(t => t.Title));
         }
 
         [Fact]
