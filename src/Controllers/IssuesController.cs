@@ -36,8 +36,7 @@ namespace DORRERA.Web.Controllers
         {
             // The bound issue has Id 0, so Persist always inserts it.
             _issues.Persist(issue);
-            RedirectToRouteResult route = RedirectToAction("List");
-            return route;
+            return RedirectToAction("List");
         }
 
 
