@@ -23,7 +23,7 @@ namespace DORRERA.Web.Models
             Issue issue = new Issue();
             NameValueCollection formValues = controllerContext.RequestContext.HttpContext.Request.Form;
             string desc = "";
-            string issueId = "0";
+            string issueTypeId = "0";
             string sliderValue = "0";
 
             // Keys are matched by substring, because the controls prefix their own ids. If several
@@ -41,11 +41,11 @@ namespace DORRERA.Web.Models
             }
 
             // A missing or non-numeric type id leaves IssueTypeId at 0.
-            issueId = formValues["IssueTypeId"];
-            int newIssueId;
-            if (int.TryParse(issueId, out newIssueId))
+            issueTypeId = formValues["IssueTypeId"];
+            int newIssueTypeId;
+            if (int.TryParse(issueTypeId, out newIssueTypeId))
             {
-                issue.IssueTypeId = newIssueId;
+                issue.IssueTypeId = newIssueTypeId;
             }
 
             issue.Description = desc;
