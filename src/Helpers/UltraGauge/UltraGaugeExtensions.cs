@@ -38,11 +38,11 @@ namespace DORRERA.Web.Helpers.UltraGauge
         /// </summary>
         private static string renderGauge(Infragistics.WebUI.UltraWebGauge.UltraGauge gauge, System.Web.HttpContextBase httpContext, System.Drawing.Size size, string imageFolderUrl)
         {
-            var urlToImageDir = imageFolderUrl + System.Guid.NewGuid().ToString();
-            var pathToImageDir = httpContext.Server.MapPath(urlToImageDir);
-            gauge.SaveTo(pathToImageDir, GaugeImageType.Jpeg, size);
+            var imageUrl = imageFolderUrl + System.Guid.NewGuid().ToString();
+            var imagePath = httpContext.Server.MapPath(imageUrl);
+            gauge.SaveTo(imagePath, GaugeImageType.Jpeg, size);
             var tb = new TagBuilder("img");
-            tb.Attributes.Add("src", urlToImageDir);
+            tb.Attributes.Add("src", imageUrl);
             return tb.ToString();
         }
     }
